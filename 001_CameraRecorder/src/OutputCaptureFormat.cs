@@ -1,0 +1,8 @@
+namespace CameraRecorder
+{
+	// Output format of a saved capture
+	public enum OutputCaptureFormat
+	{
+		Jpeg
+	}
+}
