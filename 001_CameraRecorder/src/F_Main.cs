@@ -68,6 +68,7 @@ namespace CameraRecorder
 					}
 				}
 				textReader.Close();
+				T_timer.Interval = intervalTimer;
 			}
 		}
 		// Menu: File/Connect
@@ -111,7 +112,7 @@ namespace CameraRecorder
 			{
 				sourceURL = fCS.SourceURL;
 				// set timer interval
-				T_timer.Interval = fCS.FrameInterval;
+				T_timer.Interval = intervalTimer = fCS.FrameInterval;
 				// require logon
 				if (fCS.RequireLogon)
 				{
