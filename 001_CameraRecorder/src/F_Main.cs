@@ -341,11 +341,11 @@ namespace CameraRecorder
 			// date and time
 			DateTime dt = DateTime.Now;
 			string dtCapture = dt.ToString();
-			// Colons are not allowed in Windows file names; the rest of the name follows the
-			// current culture's date format.
-			dtCapture = dtCapture.Replace(":", "_");
+			// Colons are not allowed in Windows file names, and a '/' of the culture's date would
+			// make folders, so both are replaced.
+			dtCapture = dtCapture.Replace(":", "_").Replace("/", "_");
 			// delete existing capture file
-			var outputPath = pathSaveCapture + "\\out_" + dtCapture + ".jpg";
+			var outputPath = Path.Combine(pathSaveCapture, "out_" + dtCapture + ".jpg");
 			if (File.Exists(outputPath))
 			{
 				File.Delete(outputPath);
@@ -353,7 +353,7 @@ namespace CameraRecorder
 			// save jpeg
 			try
 			{
-				bmp.Save(pathSaveCapture + "\\out_" + dtCapture + ".jpg", ImageFormat.Jpeg);
+				bmp.Save(outputPath, ImageFormat.Jpeg);
 			}
 			catch (Exception ex)
 			{

@@ -276,12 +276,12 @@ namespace MultiCameraRecorder
 
             DateTime dt = DateTime.Now;
             // The file name is built from the current culture's date and time text with ':'
-            // replaced, since a colon is not allowed in Windows file names; any '/' in the date
-            // text would instead act as a folder separator.
+            // replaced, since a colon is not allowed in Windows file names, and '/' replaced,
+            // since it would act as a folder separator.
             string time = dt.ToString();
-            time = time.Replace(":", "_");
+            time = time.Replace(":", "_").Replace("/", "_");
 
-            string strFileName = this.PathToSaveCapture + "\\out_" + time + ".jpg";
+            string strFileName = Path.Combine(this.PathToSaveCapture, "out_" + time + ".jpg");
 
             // Names resolve only to the second, so a second capture within the same second
             // replaces the earlier file.
@@ -313,9 +313,9 @@ namespace MultiCameraRecorder
 
             DateTime dt = DateTime.Now;
             string time = dt.ToString();
-            time = time.Replace(":", "_");
+            time = time.Replace(":", "_").Replace("/", "_");
 
-            string strFileName = this.PathToSaveCapture + "\\out_" + time + ".bmp";
+            string strFileName = Path.Combine(this.PathToSaveCapture, "out_" + time + ".bmp");
 
             if (File.Exists(strFileName))
             {
@@ -343,9 +343,9 @@ namespace MultiCameraRecorder
 
             DateTime dt = DateTime.Now;
             string time = dt.ToString();
-            time = time.Replace(":", "_");
+            time = time.Replace(":", "_").Replace("/", "_");
 
-            string strFileName = this.PathToSaveCapture + "\\out_" + time + ".png";
+            string strFileName = Path.Combine(this.PathToSaveCapture, "out_" + time + ".png");
 
             if (File.Exists(strFileName))
             {
@@ -373,9 +373,9 @@ namespace MultiCameraRecorder
 
             DateTime dt = DateTime.Now;
             string time = dt.ToString();
-            time = time.Replace(":", "_");
+            time = time.Replace(":", "_").Replace("/", "_");
 
-            string strFileName = this.PathToSaveCapture + "\\out_" + time + ".gif";
+            string strFileName = Path.Combine(this.PathToSaveCapture, "out_" + time + ".gif");
 
             if (File.Exists(strFileName))
             {
@@ -403,9 +403,9 @@ namespace MultiCameraRecorder
 
             DateTime dt = DateTime.Now;
             string time = dt.ToString();
-            time = time.Replace(":", "_");
+            time = time.Replace(":", "_").Replace("/", "_");
 
-            string strFileName = this.PathToSaveCapture + "\\out_" + time + ".tiff";
+            string strFileName = Path.Combine(this.PathToSaveCapture, "out_" + time + ".tiff");
 
             if (File.Exists(strFileName))
             {
@@ -461,12 +461,10 @@ namespace MultiCameraRecorder
 
                             if (MinFreePercentOnDisc > 0)
                             {
-                                // The threshold divides capacity by MinFreePercentOnDisc rather
-                                // than taking that percentage of it: with capacity 1000 GB and a
-                                // value of 10, cleanup starts below 100 GB free, but a value of 20
-                                // starts it below 50 GB. The check above it keeps the divisor from
-                                // being zero.
-                                if (freeSpace < capacity / (UInt64)MinFreePercentOnDisc)
+                                // Cleanup starts when free space is below MinFreePercentOnDisc
+                                // percent of capacity: with capacity 1000 GB and a value of 20,
+                                // below 200 GB free.
+                                if (freeSpace < capacity * (UInt64)MinFreePercentOnDisc / 100)
                                 {
                                     DirectoryInfo dir = new DirectoryInfo(this.PathToSaveCapture);
                                     var files = dir.GetFiles();
@@ -476,13 +474,12 @@ namespace MultiCameraRecorder
                                     // deleted.
                                     var oldTime = files.Where(o => o.FullName.Contains("out_")).Select(o => o.CreationTime).Min();
 
-                                    // Every top-level file created at or before the oldest "out_"
-                                    // time is removed, not only "out_" files, and several files
-                                    // can share that creation time, so one pass may delete more
-                                    // than one file.
+                                    // Every top-level "out_" capture created at or before the oldest
+                                    // "out_" time is removed, and several captures can share that
+                                    // creation time, so one pass may delete more than one file.
                                     var toDelete = Directory.GetFiles(dir.FullName, "*.*", SearchOption.TopDirectoryOnly)
                                         .Select(o => new { o, x = new FileInfo(o) })
-                                        .Where(e => e.x.CreationTime <= oldTime)
+                                        .Where(e => e.x.Name.Contains("out_") && e.x.CreationTime <= oldTime)
                                         .Select(e => e.o);
 
                                     foreach (var s in toDelete)
@@ -532,9 +529,9 @@ namespace MultiCameraRecorder
 
                     if (MinFreePercentOnDisc > 0)
                     {
-                        // Same ratio as the local branch, done in double: free space below total
-                        // divided by the setting triggers deletion of the oldest captures.
-                        if (intFreeSpace < intTotalSpace / MinFreePercentOnDisc)
+                        // Same percentage as the local branch, done in double: free space below
+                        // that percentage of total triggers deletion of the oldest captures.
+                        if (intFreeSpace < intTotalSpace * MinFreePercentOnDisc / 100)
                         {
                             DirectoryInfo dir = new DirectoryInfo(this.PathToSaveCapture);
                             var files = dir.GetFiles();
@@ -542,7 +539,7 @@ namespace MultiCameraRecorder
 
                             var toDelete = Directory.GetFiles(dir.FullName, "*.*", SearchOption.TopDirectoryOnly)
                                 .Select(o => new { o, x = new FileInfo(o) })
-                                .Where(e => e.x.CreationTime <= oldTime)
+                                .Where(e => e.x.Name.Contains("out_") && e.x.CreationTime <= oldTime)
                                 .Select(e => e.o);
 
                             foreach (var s in toDelete)

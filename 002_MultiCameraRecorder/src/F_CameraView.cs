@@ -234,16 +234,14 @@ namespace MultiCameraRecorder
                         // it. It stays at 300x300 until a frame has been read.
                         originalSize.Width = this.Width;
                         originalSize.Height = this.Height;
+
+                        this.T_refresh.Start();
                     }
                     else
                     {
                         MessageBox.Show("Can't read stream from SourceURL, disconnect...", "Waring", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         this.CameraDisconnect();
                     }
-
-                    // Runs in both branches. In the failure branch, CameraDisconnect has already
-                    // closed the form.
-                    this.T_refresh.Start();
                 }
                 else
                 {
