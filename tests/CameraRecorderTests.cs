@@ -98,5 +98,52 @@ namespace Tests
                 Assert.Equal(new Size(640, 480), Image.FromFile(Directory.GetFiles("C:/captures", "out_*.jpg")[0]).Size);
             }
         }
+
+        [Fact]
+        public void ConnectWhileAFetchRunsWaitsForIt()
+        {
+            WriteSettings("cameraSettings.xml", CameraURL, "100");
+            using (F_Main main = new F_Main())
+            {
+                main.Show();
+                Click(main, "TSMI_connect_Click");
+                Click(main, "T_timer_Tick");
+                Click(main, "TSMI_disconnect_Click");
+                Click(main, "TSMI_connect_Click");
+                Click(main, "T_timer_Tick");
+                PumpUntil(() => Get<PictureBox>(main, "PB_view").Image != null);
+            }
+        }
+
+        [Fact]
+        public void FrameLargerThanTheFirstBufferIsRead()
+        {
+            WriteSettings("cameraSettings.xml", StartNoiseCamera(640, 480));
+            using (F_Main main = new F_Main())
+            {
+                main.Show();
+                Bitmap frame = null;
+                WithModal<Form>(() => frame = (Bitmap)Call(main, "CameraReadBmp"), box => box.Close(), false);
+                Assert.Equal(new Size(640, 480), frame.Size);
+            }
+        }
+
+        [Fact]
+        public void FailedRunIsShownAndClosesTheConnection()
+        {
+            // a capture folder without a drive letter fails the free space check
+            WriteSettings("cameraSettings.xml", CameraURL, "100", "False", "", "", "True", "captures");
+            using (F_Main main = new F_Main())
+            {
+                main.Show();
+                ToolStripStatusLabel status = Get<ToolStripStatusLabel>(main, "TSSL_statusLabel");
+                WithModal<Form>(() =>
+                {
+                    Click(main, "TSMI_connect_Click");
+                    PumpUntil(() => status.Text == "Connection closed");
+                }, box => box.Close());
+                Assert.False(Get<Timer>(main, "T_timer").Enabled);
+            }
+        }
     }
 }

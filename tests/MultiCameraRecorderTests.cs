@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -97,8 +98,13 @@ namespace Tests
             Assert.NotNull(camera.ReadBmpFromCamera());
             Assert.False(camera.IsError);
 
+            // a failed read saves nothing, and shows no box
+            Directory.CreateDirectory("C:/captures");
+            camera.SaveCapture = true;
+            camera.PathToSaveCapture = "C:/captures";
             camera.Password = "wrong";
-            Assert.Null(camera.ReadBmpFromCamera());
+            WithModal<Form>(() => Assert.Null(camera.ReadBmpFromCamera()), box => box.Close(), false);
+            Assert.Empty(Directory.GetFiles("C:/captures"));
             Assert.True(camera.IsError);
             Assert.StartsWith("Error read image from camera", camera.ErrorMessage);
         }
@@ -111,6 +117,20 @@ namespace Tests
                 view.ObjCamera = NewCamera("http://127.0.0.1:1/", false, "", Camera.OutputFormat.Jpeg, 10);
                 WithModal<Form>(() => view.Show(), box => box.Close());
                 Assert.False(view.Visible);
+                Assert.False(Get<Timer>(view, "T_refresh").Enabled);
+            }
+        }
+
+        [Fact]
+        public void DisconnectDuringAReadStopsPolling()
+        {
+            using (F_Camera view = new F_Camera(1, true))
+            {
+                view.ObjCamera = NewCamera(CameraURL, false, "", Camera.OutputFormat.Jpeg, 10);
+                view.Show();
+                Click(view, "T_refresh_Tick");
+                Click(view, "TSB_disconnect_Click");
+                PumpUntil(() => !Get<BackgroundWorker>(view, "BW_progress").IsBusy);
                 Assert.False(Get<Timer>(view, "T_refresh").Enabled);
             }
         }

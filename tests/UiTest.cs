@@ -1,11 +1,14 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -18,7 +21,8 @@ namespace Tests
 {
     // Each test runs in a new working folder (the disk C: of the WMI stand-in), in the invariant
     // culture, with the camera stand-in serving on free ports: CameraURL open, LogonCameraURL
-    // behind the user admin with the password secret.
+    // behind the user admin with the password secret. A control used from another thread throws,
+    // as under a debugger.
     public abstract class UiTest
     {
         public static readonly string CameraURL = StartCamera(null);
@@ -29,16 +33,55 @@ namespace Tests
             Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName);
             CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Control.CheckForIllegalCrossThreadCalls = true;
         }
 
-        private static string StartCamera(string userName)
+        private static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
+            return port;
+        }
+
+        private static string StartCamera(string userName)
+        {
+            int port = FreePort();
             new CameraServer(port, userName, "secret");
             return "http://127.0.0.1:" + port + "/snapshot.jpg";
+        }
+
+        // A camera that answers every request with a width x height JPEG of noise, which stays
+        // large when compressed
+        protected static string StartNoiseCamera(int width, int height)
+        {
+            byte[] jpeg;
+            using (Bitmap bmp = new Bitmap(width, height))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                BitmapData data = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+                byte[] noise = new byte[data.Stride * height];
+                new Random(1).NextBytes(noise);
+                Marshal.Copy(noise, 0, data.Scan0, noise.Length);
+                bmp.UnlockBits(data);
+                bmp.Save(stream, ImageFormat.Jpeg);
+                jpeg = stream.ToArray();
+            }
+            HttpListener listener = new HttpListener();
+            string url = "http://127.0.0.1:" + FreePort() + "/";
+            listener.Prefixes.Add(url);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    HttpListenerResponse response = listener.GetContext().Response;
+                    response.OutputStream.Write(jpeg, 0, jpeg.Length);
+                    response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            return url;
         }
 
         // A settings file as F_Camera's SaveSettings writes it, values in its order
@@ -76,8 +119,9 @@ namespace Tests
             return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
-        // Runs call, and act on the modal T that call opens; act closes it
-        protected static void WithModal<T>(Action call, Action<T> act) where T : Form
+        // Runs call, and act on the modal T that call opens; act closes it. With shown false, call
+        // must open none.
+        protected static void WithModal<T>(Action call, Action<T> act, bool shown = true) where T : Form
         {
             ExceptionDispatchInfo error = null;
             bool seen = false;
@@ -110,7 +154,7 @@ namespace Tests
             }
             if (error != null)
                 error.Throw();
-            Assert.True(seen, typeof(T).Name + " was not shown");
+            Assert.True(seen == shown, typeof(T).Name + (shown ? " was not shown" : " was shown"));
         }
 
         protected static void PumpUntil(Func<bool> done)

@@ -151,7 +151,7 @@ namespace CameraRecorder
 		private void BW_work_DoWork(object sender, DoWorkEventArgs e)
 		{
 			// read image from camera
-			PB_view.Image = CameraReadBmp();
+			e.Result = CameraReadBmp();
 			// fill statusLabel
 			statusLabel = "Refresh date: " + DateTime.Now.ToString();
 		}
@@ -161,7 +161,7 @@ namespace CameraRecorder
 			// stop timer
 			T_timer.Stop();
 			// run backgound worker
-			if (allowConnection)
+			if (allowConnection && !BW_work.IsBusy)
 			{
 				BW_work.RunWorkerAsync();
 			}
@@ -169,11 +169,22 @@ namespace CameraRecorder
 		// BW_work_RunWorkerCompleted
 		private void BW_work_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			// a failure of the run (such as the free space check of the save) is shown and closes
+			// the connection
+			if (e.Error != null)
+			{
+				MessageBox.Show("Error 01 - Save capture to image" + "\n" + e.Error.Message, "Error",
+					MessageBoxButtons.OK, MessageBoxIcon.Error);
+				CameraCloseConnection();
+			}
 			// Disconnect only clears this flag; a fetch in flight still finishes, and this branch
 			// then clears the picture instead of restarting the timer.
 			if (allowConnection)
 			{
-				// refresh image
+				// refresh image, releasing the one it replaces
+				if (PB_view.Image != null)
+					PB_view.Image.Dispose();
+				PB_view.Image = (Bitmap)e.Result;
 				PB_view.Refresh();
 				// put results in status lable
 				TSSL_statusLabel.Text = statusLabel;
@@ -225,15 +236,17 @@ namespace CameraRecorder
 				Stream File = THSres.GetResponseStream();
 
 				// Each read asks for up to 1000 bytes at the current end of the data, and the loop
-				// ends when the stream returns 0.
+				// ends when the stream returns 0. The buffer doubles whenever fewer than 1000 bytes
+				// remain, so each read fits.
 				while ((recbytes = File.Read(Buffer, BuffCacheSize, 1000)) != 0)
 				{
 					BuffCacheSize = BuffCacheSize + recbytes;
+					if (Buffer.Length - BuffCacheSize < 1000)
+						Array.Resize(ref Buffer, Buffer.Length * 2);
 				}
+				THSres.Close();
 
-				// The frame is decoded from the bytes gathered so far; a response larger than the
-				// 100000-byte buffer makes Read throw once the 1000-byte chunk no longer fits, so
-				// only frames under that size are shown.
+				// The frame is decoded from the bytes gathered.
 				BMPImage = (Bitmap)Image.FromStream(new MemoryStream(Buffer, 0, BuffCacheSize));
 
 				// add data time to capture
@@ -243,6 +256,8 @@ namespace CameraRecorder
 				drawing.FillRectangle(clearBrush, new Rectangle(2, 2, 285, 22));
 				// The time is drawn over a black box so it stays readable against any frame.
 				drawing.DrawString(DateTime.Now.ToString(), new Font("Courier New", 18, FontStyle.Bold), Brushes.White, new PointF(0, 0));
+				drawing.Dispose();
+				clearBrush.Dispose();
 
 				//adjust size			
 				Image imgInput = BMPImage;
@@ -250,18 +265,19 @@ namespace CameraRecorder
 				// Copies the stamped frame at its own size into a new bitmap that is returned.
 				Bitmap resized = new Bitmap(imgInput, size);
 				BMPImage = resized;
+				imgInput.Dispose();
 			}
 			catch (Exception ex)
 			{
 				MessageBox.Show("Error read image from camera" + "\n" + ex.Message, "Error",
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 				// On any failure the result stays null, so the picture is cleared and saving is
-				// skipped by the null bitmap path.
+				// skipped.
 				CameraCloseConnection();
 			}
 
 			// camera save capture
-			if (saveCapture)
+			if (saveCapture && BMPImage != null)
 				CameraSaveCapture(OutputCaptureFormat.Jpeg, BMPImage);
 
 			return BMPImage;
@@ -311,9 +327,9 @@ namespace CameraRecorder
 								string fileDelete = string.Empty;
 								foreach (FileInfo file in files)
 								{
-									// Starting from the current time, the file with the earliest
-									// creation time wins; with an empty folder nothing is deleted.
-									if (file.CreationTime < dtFile)
+									// Starting from the current time, the capture with the earliest
+									// creation time wins; with no capture nothing is deleted.
+									if (file.Name.StartsWith("out_") && file.CreationTime < dtFile)
 									{
 										dtFile = file.CreationTime;
 										fileDelete = file.FullName;

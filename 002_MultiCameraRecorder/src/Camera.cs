@@ -113,6 +113,7 @@ namespace MultiCameraRecorder
                     }
                     iTotBytes += iBytesRead;
                 }
+                oResponse.Close();
 
                 // Convert to Bmp type
                 oBmp = (Bitmap)Bitmap.FromStream(new MemoryStream(oBuffer, 0, iTotBytes));
@@ -126,10 +127,13 @@ namespace MultiCameraRecorder
                 oGraphics.FillRectangle(new SolidBrush(Color.Black), new Rectangle(2,2,285,22));
 
                 oGraphics.DrawString(DateTime.Now.ToString(), new Font("Courier New", 18, FontStyle.Bold), Brushes.White, new PointF(0, 0));                
+                oGraphics.Dispose();
 
                 // Copying into a new Bitmap of the same size gives a bitmap that no longer depends
-                // on the MemoryStream it was decoded from.
-                oBmp = new Bitmap(oBmp, new Size(oBmp.Width, oBmp.Height));
+                // on the MemoryStream it was decoded from; the decoded one is released.
+                Bitmap oDecoded = oBmp;
+                oBmp = new Bitmap(oDecoded, new Size(oDecoded.Width, oDecoded.Height));
+                oDecoded.Dispose();
 
                 // IsError is cleared only after a full successful read, so one good frame resets
                 // an earlier failure.
@@ -142,10 +146,8 @@ namespace MultiCameraRecorder
                 this.ErrorMessage = "Error read image from camera: " + oErr.Message;
             }
 
-            // Saving runs even when the read failed, in which case oBmp may still be null or
-            // unstamped; SaveCaptureToFile catches the resulting exception and sets IsError and
-            // ErrorMessage.
-            if (this.SaveCapture)
+            // Saving is skipped when the read gave no bitmap.
+            if (this.SaveCapture && oBmp != null)
             {
                 switch (this.OutFormat)
                 {
@@ -469,17 +471,17 @@ namespace MultiCameraRecorder
                                     DirectoryInfo dir = new DirectoryInfo(this.PathToSaveCapture);
                                     var files = dir.GetFiles();
                                     // Min() throws on an empty sequence, so when the folder holds
-                                    // no file whose path contains "out_" the exception lands in
+                                    // no file whose name starts with "out_" the exception lands in
                                     // the outer catch and only ErrorMessage is set; nothing is
                                     // deleted.
-                                    var oldTime = files.Where(o => o.FullName.Contains("out_")).Select(o => o.CreationTime).Min();
+                                    var oldTime = files.Where(o => o.Name.StartsWith("out_")).Select(o => o.CreationTime).Min();
 
                                     // Every top-level "out_" capture created at or before the oldest
                                     // "out_" time is removed, and several captures can share that
                                     // creation time, so one pass may delete more than one file.
                                     var toDelete = Directory.GetFiles(dir.FullName, "*.*", SearchOption.TopDirectoryOnly)
                                         .Select(o => new { o, x = new FileInfo(o) })
-                                        .Where(e => e.x.Name.Contains("out_") && e.x.CreationTime <= oldTime)
+                                        .Where(e => e.x.Name.StartsWith("out_") && e.x.CreationTime <= oldTime)
                                         .Select(e => e.o);
 
                                     foreach (var s in toDelete)
@@ -535,11 +537,11 @@ namespace MultiCameraRecorder
                         {
                             DirectoryInfo dir = new DirectoryInfo(this.PathToSaveCapture);
                             var files = dir.GetFiles();
-                            var oldTime = files.Where(o => o.FullName.Contains("out_")).Select(o => o.CreationTime).Min();
+                            var oldTime = files.Where(o => o.Name.StartsWith("out_")).Select(o => o.CreationTime).Min();
 
                             var toDelete = Directory.GetFiles(dir.FullName, "*.*", SearchOption.TopDirectoryOnly)
                                 .Select(o => new { o, x = new FileInfo(o) })
-                                .Where(e => e.x.Name.Contains("out_") && e.x.CreationTime <= oldTime)
+                                .Where(e => e.x.Name.StartsWith("out_") && e.x.CreationTime <= oldTime)
                                 .Select(e => e.o);
 
                             foreach (var s in toDelete)

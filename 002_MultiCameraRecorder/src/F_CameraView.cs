@@ -105,7 +105,13 @@ namespace MultiCameraRecorder
                 this.T_refresh.Stop();
                 isBusy = true;
                 BW_progress.RunWorkerAsync();
+                // The frame it replaces is released, unless it is the same one again.
+                Image oldImage = PB_view.Image;
                 PB_view.Image = image;
+                if (oldImage != null && oldImage != PB_view.Image)
+                {
+                    oldImage.Dispose();
+                }
                 PB_view.Refresh();
             }
         }
@@ -121,9 +127,13 @@ namespace MultiCameraRecorder
         {
             // Clearing isBusy and restarting the timer here means the next tick waits until the
             // previous read has finished. Reads are therefore spaced by FrameInterval plus however
-            // long a read takes.
+            // long a read takes. After a disconnect, which has closed the form, the timer stays
+            // stopped.
             isBusy = false;
-            this.T_refresh.Start();
+            if (!this.IsDisposed)
+            {
+                this.T_refresh.Start();
+            }
         }
 
         private void TSB_setOrginalSize_Click(object sender, EventArgs e)
@@ -234,6 +244,7 @@ namespace MultiCameraRecorder
                         // it. It stays at 300x300 until a frame has been read.
                         originalSize.Width = this.Width;
                         originalSize.Height = this.Height;
+                        tempBitmap.Dispose();
 
                         this.T_refresh.Start();
                     }
