@@ -86,9 +86,13 @@ namespace Tests
             using (F_Main main = new F_Main())
             {
                 main.Show();
-                Click(main, "TSMI_connect_Click");
                 PictureBox view = Get<PictureBox>(main, "PB_view");
-                PumpUntil(() => view.Image != null && Directory.GetFiles("C:/captures", "out_*.jpg").Any());
+                ToolStripStatusLabel status = Get<ToolStripStatusLabel>(main, "TSSL_statusLabel");
+                WithModal<Form>(() =>
+                {
+                    Click(main, "TSMI_connect_Click");
+                    PumpUntil(() => status.Text.StartsWith("Refresh date") && Directory.GetFiles("C:/captures", "out_*.jpg").Any());
+                }, box => box.Close(), false);
                 Click(main, "TSMI_disconnect_Click");
 
                 Bitmap frame = (Bitmap)view.Image;
