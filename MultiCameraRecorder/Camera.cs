@@ -486,8 +486,7 @@ namespace MultiCameraRecorder
 
                                     foreach (var s in toDelete)
                                     {
-                                        var fi = s;
-                                        File.Delete(fi);
+                                        File.Delete(s);
                                     }
                                 }
                             }
@@ -516,24 +515,24 @@ namespace MultiCameraRecorder
                     ManagementObjectSearcher workingSearch = new ManagementObjectSearcher(scope, oQuery);
 
                     ManagementObjectCollection oReturnCollection = workingSearch.Get();
-                    Double intFreeSpace = 0;
-                    Double intTotalSpace = 0;
+                    Double freeSpace = 0;
+                    Double totalSpace = 0;
 
                     // Only fixed disks (DriveType=3) on the remote machine are queried, and each
                     // loop pass overwrites the totals, so the last disk returned decides the
                     // check, whichever share the path points to.
-                    foreach (ManagementObject synthesizedFreeSpaceInfo in oReturnCollection)
+                    foreach (ManagementObject oDisk in oReturnCollection)
                     {
-                        intFreeSpace = Convert.ToDouble(synthesizedFreeSpaceInfo["FreeSpace"].ToString());
+                        freeSpace = Convert.ToDouble(oDisk["FreeSpace"].ToString());
 
-                        intTotalSpace = Convert.ToDouble(synthesizedFreeSpaceInfo["Size"].ToString());
+                        totalSpace = Convert.ToDouble(oDisk["Size"].ToString());
                     }
 
                     if (MinFreePercentOnDisc > 0)
                     {
                         // Same percentage as the local branch, done in double: free space below
                         // that percentage of total triggers deletion of the oldest captures.
-                        if (intFreeSpace < intTotalSpace * MinFreePercentOnDisc / 100)
+                        if (freeSpace < totalSpace * MinFreePercentOnDisc / 100)
                         {
                             DirectoryInfo dir = new DirectoryInfo(this.PathToSaveCapture);
                             var files = dir.GetFiles();
@@ -546,8 +545,7 @@ namespace MultiCameraRecorder
 
                             foreach (var s in toDelete)
                             {
-                                var fi = s;
-                                File.Delete(fi);
+                                File.Delete(s);
                             }
                         }
                     }
