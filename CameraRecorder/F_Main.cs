@@ -222,10 +222,10 @@ namespace CameraRecorder
 		{
 			Bitmap BMPImage = null;
 
-			// Paso 0 create buffer 
+			// create buffer
 			byte[] Buffer = new byte[100000]; // 100k cache
 			int BuffCacheSize = 0;
-			// PASO 2 make HTTP connection
+			// make HTTP connection
 			try
 			{
 				int recbytes;
@@ -233,12 +233,12 @@ namespace CameraRecorder
 				if (requireLogon)
 					THSreq.Credentials = new NetworkCredential(userName, password);
 				WebResponse THSres = THSreq.GetResponse();
-				Stream File = THSres.GetResponseStream();
+				Stream stream = THSres.GetResponseStream();
 
 				// Each read asks for up to 1000 bytes at the current end of the data, and the loop
 				// ends when the stream returns 0. The buffer doubles whenever fewer than 1000 bytes
 				// remain, so each read fits.
-				while ((recbytes = File.Read(Buffer, BuffCacheSize, 1000)) != 0)
+				while ((recbytes = stream.Read(Buffer, BuffCacheSize, 1000)) != 0)
 				{
 					BuffCacheSize = BuffCacheSize + recbytes;
 					if (Buffer.Length - BuffCacheSize < 1000)
@@ -259,12 +259,9 @@ namespace CameraRecorder
 				drawing.Dispose();
 				clearBrush.Dispose();
 
-				//adjust size			
-				Image imgInput = BMPImage;
-				Size size = new Size(BMPImage.Width, BMPImage.Height);
 				// Copies the stamped frame at its own size into a new bitmap that is returned.
-				Bitmap resized = new Bitmap(imgInput, size);
-				BMPImage = resized;
+				Image imgInput = BMPImage;
+				BMPImage = new Bitmap(imgInput, imgInput.Size);
 				imgInput.Dispose();
 			}
 			catch (Exception ex)
@@ -294,7 +291,7 @@ namespace CameraRecorder
 				case OutputCaptureFormat.Jpeg:
 				{
 					// JPEG
-					// 01 check exist directory for save capture images
+					// drive letter of the folder for save capture images
 					string driveLetter = pathSaveCapture.Substring(0, pathSaveCapture.IndexOf(":")).ToUpper();
 					// get drive info
 					// Win32
